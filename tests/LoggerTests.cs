@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Threading;
+using _4ELogger;
+using Xunit;
+
+public class LoggerTests
+{
+    public LoggerTests()
+    {
+        Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
+    }
+
+    private static void AssertLogged(string application, string software, params string[] contents)
+    {
+        var filePath = "c:\\tempFiles\\" + software + "\\" + application + "_" + DateTime.Now.ToString("yyyyMMMdd") + ".log";
+        for (var i = 0; i < 100 && !(File.Exists(filePath) && File.ReadAllLines(filePath).Length >= contents.Length); i++)
+            Thread.Sleep(50);
+        var lines = File.ReadAllLines(filePath);
+        Assert.Equal(contents.Length, lines.Length);
+        for (var i = 0; i < lines.Length; i++)
+            Assert.Matches(@"^\d\d-\d\d-\d\d - \d\d:\d\d:\d\d \d{4} - " + contents[i] + "$", lines[i]);
+    }
+
+    [Fact]
+    public void LogAppendsStampedLinesInCallOrder()
+    {
+        Logger.Log("first", "App", "Soft");
+        Logger.Log("second", "App", "Soft");
+        AssertLogged("App", "Soft", "first", "second");
+    }
+}
