@@ -15,7 +15,7 @@ namespace _4ELogger
         #region Fields
 
         private static StreamWriter sw;
-        private static Queue<string> logQueue = new Queue<string>();
+        private static Queue<string[]> logQueue = new Queue<string[]>();
         public static string logLock = "";
         public static String Application;
         public static String Software;
@@ -34,12 +34,13 @@ namespace _4ELogger
                 lock (logLock)
                 {
                     // The date in the name starts a new file each day; Software and Application
-                    // are read when the thread runs, so they may hold values from a later call.
-                    var filePath = "c:\\tempFiles\\" + Software + "\\" + Application + "_" + DateTime.Now.ToString("yyyyMMMdd") + ".log";
-                    if (!Directory.Exists("c:\\tempFiles\\" + Software))
-                        Directory.CreateDirectory("c:\\tempFiles\\" + Software);
+                    // come with the queued line, so a line whose file can't be written drops alone.
+                    var entry = logQueue.Dequeue();
+                    var filePath = "c:\\tempFiles\\" + entry[2] + "\\" + entry[1] + "_" + DateTime.Now.ToString("yyyyMMMdd") + ".log";
+                    if (!Directory.Exists("c:\\tempFiles\\" + entry[2]))
+                        Directory.CreateDirectory("c:\\tempFiles\\" + entry[2]);
                     sw = new StreamWriter(filePath, true) {AutoFlush = true};
-                    sw.WriteLine(logQueue.Dequeue());
+                    sw.WriteLine(entry[0]);
                     sw.Close();
                 }
             }
@@ -59,7 +60,7 @@ namespace _4ELogger
                 contents = DateTime.Now.ToString("MM-dd-yy - HH:mm:ss ffff") + " - " + contents;
                 lock (logLock)
                 {
-                    logQueue.Enqueue(contents);
+                    logQueue.Enqueue(new[] {contents, application, software});
                 }
                 // Each call starts its own background thread that writes one queued line, so lines
                 // reach the file in the order threads win the lock, not always in call order, and

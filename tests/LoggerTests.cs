@@ -23,10 +23,22 @@ public class LoggerTests
     }
 
     [Fact]
-    public void LogAppendsStampedLinesInCallOrder()
+    public void LogAppendsStampedLinesInCallOrderToTheirOwnFiles()
     {
-        Logger.Log("first", "App", "Soft");
-        Logger.Log("second", "App", "Soft");
-        AssertLogged("App", "Soft", "first", "second");
+        Logger.Log("first", "A", "Soft");
+        Logger.Log("second", "B", "Soft");
+        Logger.Log("third", "A", "Other");
+        Logger.Log("fourth", "A", "Soft");
+        AssertLogged("A", "Soft", "first", "fourth");
+        AssertLogged("B", "Soft", "second");
+        AssertLogged("A", "Other", "third");
+    }
+
+    [Fact]
+    public void LineWhoseFileCannotBeWrittenIsDroppedAlone()
+    {
+        Logger.Log("lost", "no/such", "S");
+        Logger.Log("kept", "A", "S");
+        AssertLogged("A", "S", "kept");
     }
 }
